@@ -1,4 +1,3 @@
-using Engage.Helper;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DALNETOR.Tools;
 using Microsoft.Win32;
 using DALNETOR.UserControlTools;
 
