@@ -102,14 +102,17 @@ namespace DalnetorStubs
             lock (gate)
             {
                 progress = total > 0 ? (int)(done * 100 / total) : 0;
-                file = active ? "Copying " + Disks.MB(done) + " MB of " + Disks.MB(total) + " MB" : "";
+                file = total > 0 ? "Copying " + Disks.MB(done) + " MB of " + Disks.MB(total) + " MB" : "";
                 e = ended ? err : 0;
                 if (ended && err == 0)
                     progress = 100;
                 else if (progress > 99)
                     progress = 99;
                 if (ended)
+                {
                     active = ended = false;
+                    done = total = 0;
+                }
             }
             return "<xml><err>" + e + "</err><progress>" + progress + "</progress><file>" + file + "</file></xml>";
         }
@@ -127,7 +130,7 @@ namespace DalnetorStubs
             string srcPath = Disks.PathOf(src);
             if (srcPath == null || file == "")
                 return Refused;
-            return Start(() => Convert(srcPath, file));
+            return Start(() => ConvertToFile(srcPath, file));
         }
 
         private string Start(Func<int> job)
@@ -207,7 +210,7 @@ namespace DalnetorStubs
                 return Copy(from, to, resize ? ResizedPlan(src, from.Length) : WholePlan(from.Length), onlyDiffering);
         }
 
-        private int Convert(string srcPath, string file)
+        private int ConvertToFile(string srcPath, string file)
         {
             string target = file;
             if (file.StartsWith(@"\\"))

@@ -33,6 +33,7 @@ namespace DalnetorStubs
 
         public SelDisk()
         {
+            Size = new Size(680, 460);
             lvVolumes.Columns.Add("Volume", 300);
             lvVolumes.Columns.Add("Size (MB)", 150);
             lvVolumes.Columns.Add("New size (MB)", 150);
@@ -42,7 +43,6 @@ namespace DalnetorStubs
                     AskResize(lvVolumes.SelectedItems[0].Text);
             };
             Controls.AddRange(new Control[] { lblSource, lblDestination, lstSource, lstDestination, lvVolumes, btnResize });
-            Size = new Size(680, 460);
             ShowMode(0);
         }
 
