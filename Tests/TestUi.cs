@@ -140,11 +140,26 @@ namespace Tests
             return path;
         }
 
-        /// <summary>The main window as LoadMain opens it, with the engine LoadMain would hold.</summary>
+        /// <summary>
+        /// A folder with two programs, "workstation" and "server", that each leave a NAME.ran file
+        /// when a link starts them; returned with a trailing separator.
+        /// </summary>
+        public static string LinkScripts()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dalnetor-links-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            foreach (string name in new[] { "workstation", "server" })
+            {
+                File.WriteAllText(dir + name, "#!/bin/sh\ntouch \"$0.ran\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + dir + name).WaitForExit();
+            }
+            return dir;
+        }
+
+        /// <summary>The main window as LoadMain opens it, with a new engine as LoadMain holds one.</summary>
         public static Main StartMain()
         {
-            if (LoadMain.efbComOcx == null)
-                LoadMain.efbComOcx = new AxEasyUILib.AxEasyUI();
+            LoadMain.efbComOcx = new AxEasyUILib.AxEasyUI();
             Main.runAppliction = true;
             Main main = new Main();
             main.Show();
