@@ -20,6 +20,7 @@ namespace Tests
     {
         public readonly List<string> Seen = new List<string>();
         private readonly HashSet<Form> done = new HashSet<Form>();
+        private Exception error;
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Dialogs(Action<Form> answer)
@@ -31,16 +32,27 @@ namespace Tests
                     if (f.Modal && f.Visible && done.Add(f))
                     {
                         Seen.Add(TestUi.IsMessageBox(f) ? TestUi.Field<string>(f, "msgbox_text") : f.GetType().Name);
-                        answer(f);
+                        try
+                        {
+                            answer(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            error = error ?? ex;
+                            f.DialogResult = DialogResult.Cancel;
+                        }
                     }
                 }
             };
             timer.Start();
         }
 
+        /// <summary>An answer that failed closed its dialog with Cancel; the failure is rethrown here.</summary>
         public void Dispose()
         {
             timer.Dispose();
+            if (error != null)
+                throw new InvalidOperationException("answering a dialog failed", error);
         }
     }
 
