@@ -611,6 +611,10 @@ namespace DALNETOR {
                 nav = null;
                 this.Refresh();
                 this.timer1.Stop();
+                // The free edition shows the upgrade note once the page shows its finished state.
+                if (Program.registerInfo.ProductGuid == "0") {
+                    new DALNETOR.MessageForms.MessageUpgrade().ShowDialog();
+                }
             }
             else {
                 // 如果是第一次取得進度就跨介面操作
