@@ -137,7 +137,7 @@ namespace DALNETOR
             Button btn = new Button();
             btn.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btn.AutoEllipsis = true;
-            btn.BackColor = Color.White;
+            btn.BackColor = Color.FromArgb(49, 101, 182);
             btn.BackgroundImageLayout = ImageLayout.Stretch;
             btn.FlatAppearance.BorderSize = 0;
             btn.FlatStyle = FlatStyle.Flat;

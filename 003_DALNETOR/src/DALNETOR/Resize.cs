@@ -132,6 +132,7 @@ namespace DALNETOR
             // 
             // btn_Ok
             // 
+            this.btn_Ok.BackColor = Color.FromArgb(49, 101, 182);
             this.btn_Ok.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_Ok.FlatAppearance.BorderSize = 0;
             this.btn_Ok.FlatStyle = FlatStyle.Flat;
@@ -141,13 +142,14 @@ namespace DALNETOR
             this.btn_Ok.Name = "btn_Ok";
             this.btn_Ok.Size = new Size(75, 24);
             this.btn_Ok.TabIndex = 1;
-            this.btn_Ok.UseVisualStyleBackColor = true;
+            this.btn_Ok.UseVisualStyleBackColor = false;
             this.btn_Ok.Click += new EventHandler(this.btn_Ok_Click);
             this.btn_Ok.MouseEnter += new EventHandler(this.Btn_Next_MouseEnter);
             this.btn_Ok.MouseLeave += new EventHandler(this.Btn_Next_MouseLeave);
             // 
             // btn_Cancel
             // 
+            this.btn_Cancel.BackColor = Color.FromArgb(49, 101, 182);
             this.btn_Cancel.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_Cancel.FlatAppearance.BorderSize = 0;
             this.btn_Cancel.FlatStyle = FlatStyle.Flat;
@@ -157,7 +159,7 @@ namespace DALNETOR
             this.btn_Cancel.Name = "btn_Cancel";
             this.btn_Cancel.Size = new Size(75, 24);
             this.btn_Cancel.TabIndex = 2;
-            this.btn_Cancel.UseVisualStyleBackColor = true;
+            this.btn_Cancel.UseVisualStyleBackColor = false;
             this.btn_Cancel.Click += new EventHandler(this.btn_Cancel_Click);
             this.btn_Cancel.MouseEnter += new EventHandler(this.Btn_Next_MouseEnter);
             this.btn_Cancel.MouseLeave += new EventHandler(this.Btn_Next_MouseLeave);

@@ -101,6 +101,7 @@ namespace DALNETOR.MessageForms
             // 
             // btn_BuyNow
             // 
+            this.btn_BuyNow.BackColor = Color.FromArgb(49, 101, 182);
             this.btn_BuyNow.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_BuyNow.FlatAppearance.BorderSize = 0;
             this.btn_BuyNow.FlatStyle = FlatStyle.Flat;
@@ -110,13 +111,14 @@ namespace DALNETOR.MessageForms
             this.btn_BuyNow.Name = "btn_BuyNow";
             this.btn_BuyNow.Size = new Size(75, 24);
             this.btn_BuyNow.TabIndex = 1;
-            this.btn_BuyNow.UseVisualStyleBackColor = true;
+            this.btn_BuyNow.UseVisualStyleBackColor = false;
             this.btn_BuyNow.Click += new EventHandler(this.btn_BuyNow_Click);
             this.btn_BuyNow.MouseEnter += new EventHandler(this.Btn_Next_MouseEnter);
             this.btn_BuyNow.MouseLeave += new EventHandler(this.Btn_Next_MouseLeave);
             // 
             // btn_Continue
             // 
+            this.btn_Continue.BackColor = Color.FromArgb(49, 101, 182);
             this.btn_Continue.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_Continue.FlatAppearance.BorderSize = 0;
             this.btn_Continue.FlatStyle = FlatStyle.Flat;
@@ -126,7 +128,7 @@ namespace DALNETOR.MessageForms
             this.btn_Continue.Name = "btn_Continue";
             this.btn_Continue.Size = new Size(75, 24);
             this.btn_Continue.TabIndex = 0;
-            this.btn_Continue.UseVisualStyleBackColor = true;
+            this.btn_Continue.UseVisualStyleBackColor = false;
             this.btn_Continue.Click += new EventHandler(this.btn_Continue_Click);
             this.btn_Continue.MouseEnter += new EventHandler(this.Btn_Next_MouseEnter);
             this.btn_Continue.MouseLeave += new EventHandler(this.Btn_Next_MouseLeave);
@@ -144,7 +146,7 @@ namespace DALNETOR.MessageForms
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "MessageBuyNow";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.ResumeLayout(false);
         }
     }
