@@ -30,6 +30,7 @@ namespace Tests
                     Assert.Equal("Welcome to " + SystemInformation.ComputerName, TestUi.Find<Label>(page, "lbl_main").Text);
                     Assert.Equal("Clone Drive", TestUi.Find<LinkLabel>(page, "lbl_CloneDrive").Text);
                     Assert.True(TestUi.Find<LinkLabel>(page, "lbl_Buy").Visible);
+                    Assert.True(TestUi.Find<LinkLabel>(page, "link_number").Visible);
                     Assert.NotNull(TestUi.Find<Button>(page, "Btn_DC").Image);
                 }
             }

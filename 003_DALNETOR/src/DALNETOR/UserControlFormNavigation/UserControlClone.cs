@@ -334,6 +334,7 @@ namespace DALNETOR.UserControlFormNavigation
                 // 1.
                 if (Program.registerInfo.ProductGuid == "0")
                 {
+                    this.link_number.Visible = true;
                     this.lbl_Buy.Text = ReadXmlSource.ReadNodeString(1, "Main_Buy_Title");
                     // The Contains check guarantees IndexOf below is not -1, so the link starts at
                     // the first occurrence of the Main_Buy text.
