@@ -26,6 +26,7 @@ namespace DalnetorStubs
         private long done, total;
         private volatile bool cancel;
         private bool asking;
+        private bool polled;      // the program has polled the running job for its progress
         private string answer;
         private string gptAnswer, user, pwd;
 
@@ -84,7 +85,14 @@ namespace DalnetorStubs
         public uint DoDispatch(uint ulCmd, string strCmd)
         {
             if (ulCmd == 2)
+            {
+                lock (gate)
+                {
+                    polled = true;
+                    Monitor.PulseAll(gate);
+                }
                 Raise(2, Report());
+            }
             else if (ulCmd == 4)
                 lock (gate)
                 {
@@ -142,6 +150,7 @@ namespace DalnetorStubs
                 active = true;
                 ended = false;
                 cancel = false;
+                polled = false;
                 done = total = 0;
                 gptAnswer = user = pwd = null;
             }
@@ -172,6 +181,9 @@ namespace DalnetorStubs
         {
             lock (gate)
             {
+                // The program listens to the job's events once it polls for its progress.
+                while (!polled && !cancel)
+                    Monitor.Wait(gate);
                 asking = true;
                 answer = null;
             }
