@@ -385,6 +385,20 @@ namespace DALNETOR.ConsoleForms
 
         private void Btn_Next_Click(object sender, EventArgs e)
         {
+            // VmType set and VmPath left null make CloneProgressControl send request 7 with this
+            // disk and file.
+            diskDetailResize diskDetail = new diskDetailResize();
+            diskDetail.VmType = this.virtualDeatil.VirtualType.ToString();
+            diskDetail.Srcdisk = this.virtualDeatil.SourceDisk;
+            diskDetail.Srcname = this.virtualDeatil.SourceName;
+            diskDetail.Srcsize = this.virtualDeatil.SourceSize;
+            diskDetail.Dstname = this.virtualDeatil.FilePath;
+            diskDetail.Type = "3";
+            this.panlControl.Panel2.Controls.Clear();
+            CloneProgressControl progress = new CloneProgressControl(this.panlControl, diskDetail);
+            progress.Dock = DockStyle.Fill;
+            progress.Location = new System.Drawing.Point(0, 0);
+            this.panlControl.Panel2.Controls.Add(progress);
         }
 
         /// <summary>
@@ -392,6 +406,11 @@ namespace DALNETOR.ConsoleForms
         /// </summary>
         private void Btn_Cancel_Click(object sender, EventArgs e)
         {
+            this.panlControl.Panel2.Controls.Clear();
+            DALNETOR.UserControlFormNavigation.UserControlClone quickStart = new DALNETOR.UserControlFormNavigation.UserControlClone(this.panlControl);
+            quickStart.Dock = DockStyle.Fill;
+            quickStart.Location = new System.Drawing.Point(0, 0);
+            this.panlControl.Panel2.Controls.Add(quickStart);
         }
 
         /// <summary>
