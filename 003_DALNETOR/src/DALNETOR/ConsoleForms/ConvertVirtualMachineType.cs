@@ -36,6 +36,11 @@ namespace DALNETOR.ConsoleForms
         {
             InitializeComponent();
             this.panlControl = panl;
+            // The resource file holds no images, so the buttons start with the normal image here.
+            foreach (Button btn in new Button[] { Btn_Browse, Btn_Previous, Btn_Next, Btn_Cancel })
+            {
+                Btn_Next_MouseLeave(btn, EventArgs.Empty);
+            }
             // Type 2 puts the selector in its source-only mode.
             axSelDisk1.DoRequest(1, "<xml><type>2</type><backup></backup><selType></selType></xml>");
             lbl_main.Text = ReadXmlSource.ReadNodeString(1, "Convert_Title");

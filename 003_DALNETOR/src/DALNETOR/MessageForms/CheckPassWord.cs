@@ -30,6 +30,8 @@ namespace DALNETOR.MessageForms
             InitializeComponent();
             this.Text = Main.porjTitle;
             this.Icon = Main.mainUI.Icon;
+            Btn_Next_MouseLeave(this.btn_Ok, EventArgs.Empty);
+            Btn_Next_MouseLeave(this.btn_Cancel, EventArgs.Empty);
             this.arr = msgArgs;
             this.lbl_node.Text = ReadXmlSource.ReadNodeString(1, "CheckPassWord_Note");
             this.lbl_Destination.Text = msgArgs[0].ToString();

@@ -22,6 +22,8 @@ namespace DALNETOR.MessageForms
             InitializeComponent();
             this.Text = Main.porjTitle;
             this.Icon = Main.mainUI.Icon;
+            Btn_Next_MouseLeave(this.btn_Yes, EventArgs.Empty);
+            Btn_Next_MouseLeave(this.btn_No, EventArgs.Empty);
             this.lbl_node.Text = msgArgs[0].ToString();
             this.btn_Yes.Text = ReadXmlSource.ReadNodeString(1, "Button_Yes");
             this.btn_No.Text = ReadXmlSource.ReadNodeString(1, "Button_No");
