@@ -18,11 +18,14 @@ namespace Tests
         {
             TestUi.Init();
             main = TestUi.StartMain();
+            // Conversions need the full edition, which also leaves out the free edition's note after a run.
+            Program.registerInfo.ProductGuid = "1";
         }
 
         public void Dispose()
         {
             LoadMain.efbComOcx.DoDispatch(4, "<xml></xml>");
+            Program.registerInfo.ProductGuid = "0";
             Main.runAppliction = true;
             main.Dispose();
         }
