@@ -41,20 +41,9 @@ namespace Tests
             return progress;
         }
 
-        /// <summary>
-        /// The stand-in may raise its question before the page listens (the page subscribes after
-        /// the start reply); then the question is raised again as the engine raises it.
-        /// </summary>
-        private static void Ask(Dialogs dialogs, string xml)
+        private static void WaitForQuestion(Dialogs dialogs)
         {
-            try
-            {
-                TestUi.WaitFor(() => dialogs.Seen.Count > 0, 2);
-            }
-            catch (TimeoutException)
-            {
-                TestUi.Engine.Raise(1000, xml);
-            }
+            TestUi.WaitFor(() => dialogs.Seen.Count > 0);
         }
 
         /// <summary>Answers after the dialog timer's tick, so a dialog opened by the answer gets its own.</summary>
@@ -111,7 +100,7 @@ namespace Tests
             Control progress = Run("1", "a", "b");
             using (Dialogs dialogs = new Dialogs(Later(f => { TestUi.Find<CheckBox>(f, "CHK_SETGPT").Checked = false; TestUi.Click(f, "btn_Ok"); })))
             {
-                Ask(dialogs, "<xml><type>5</type></xml>");
+                WaitForQuestion(dialogs);
                 Assert.Contains("GPTMessageLink", dialogs.Seen);
                 Finish(progress);
             }
@@ -132,7 +121,7 @@ namespace Tests
             Control progress = Run("1", "a", "b");
             using (Dialogs dialogs = new Dialogs(Later(f => { TestUi.Find<RadioButton>(f, "rdo_Shree").Checked = true; TestUi.Click(f, "btn_Ok"); })))
             {
-                Ask(dialogs, "<xml><type>7</type></xml>");
+                WaitForQuestion(dialogs);
                 Assert.Contains("RdoTreeMessageLink", dialogs.Seen);
                 Finish(progress);
             }
@@ -155,7 +144,7 @@ namespace Tests
                 TestUi.Click(f, "btn_Ok");
             })))
             {
-                Ask(dialogs, "<xml><type>6</type><dst>" + dst + "</dst></xml>");
+                WaitForQuestion(dialogs);
                 Assert.Contains("CheckPassWord", dialogs.Seen);
                 Finish(progress);
             }
