@@ -19,15 +19,28 @@ namespace Tests
             dir = TestUi.NewDisks();
         }
 
-        /// <summary>Message boxes get box; the free-edition notes Continue; Resize gets size and OK.</summary>
-        private static Dialogs Answering(DialogResult box, string size = null)
+        private Resize resizeShown;
+
+        /// <summary>
+        /// Message boxes get box; the free-edition notes Continue; Resize gets an out-of-range size
+        /// and OK (its message box answered), then size and OK, and is kept in resizeShown.
+        /// </summary>
+        private Dialogs Answering(DialogResult box, string size = null)
         {
             return new Dialogs(f =>
             {
                 if (f is Resize)
                 {
-                    TestUi.Find<TextBox>(f, "txt_Size").Text = size;
-                    TestUi.Click(f, "btn_Ok");
+                    resizeShown = (Resize)f;
+                    TextBox text = TestUi.Find<TextBox>(f, "txt_Size");
+                    // Later from the dialog's own loop, so this answerer can answer the message box.
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        text.Text = "0";
+                        TestUi.Click(f, "btn_Ok");
+                        text.Text = size;
+                        TestUi.Click(f, "btn_Ok");
+                    }));
                 }
                 else
                     TestUi.Answer(f, box, "btn_Continue");
@@ -152,7 +165,11 @@ namespace Tests
                 Assert.IsType<RescoureDiskResize>(resize);
                 TestUi.Find<ListView>(resize, "lvVolumes").Items[1].Selected = true;
                 TestUi.Click(resize, "btnResize");
-                Assert.Contains("Resize", dialogs.Seen);
+                Assert.Equal(new[] { "MessageBuyNow", "Resize" }, dialogs.Seen.Take(2));
+                Assert.Equal(3, dialogs.Seen.Count);
+                Assert.True(resizeShown.IsDisposed);
+                Program.FlushMemory();
+                Assert.False(main.IsDisposed);
                 TestUi.Click(resize, "Btn_Next");
                 Assert.IsType<RescoureDiskDetail>(TestUi.Page(main));
                 CloneToFinish(main);

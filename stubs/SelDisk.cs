@@ -24,10 +24,10 @@ namespace DalnetorStubs
         private readonly List<SelDiskLib._DSelDiskEvents> sinks = new List<SelDiskLib._DSelDiskEvents>();
         private readonly Label lblSource = new Label { Name = "lblSource", Text = "Source", Location = new Point(10, 8), Size = new Size(320, 18) };
         private readonly Label lblDestination = new Label { Name = "lblDestination", Text = "Destination", Location = new Point(350, 8), Size = new Size(320, 18) };
-        private readonly ListBox lstSource = new ListBox { Name = "lstSource", Location = new Point(10, 28), Size = new Size(320, 420), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left };
-        private readonly ListBox lstDestination = new ListBox { Name = "lstDestination", Location = new Point(350, 28), Size = new Size(320, 420), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left };
-        private readonly ListView lvVolumes = new ListView { Name = "lvVolumes", Location = new Point(10, 10), Size = new Size(660, 400), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
-        private readonly Button btnResize = new Button { Name = "btnResize", Text = "Resize...", Location = new Point(10, 420), Size = new Size(100, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+        private readonly ListBox lstSource = new ListBox { Name = "lstSource", Location = new Point(10, 28), Size = new Size(320, 420) };
+        private readonly ListBox lstDestination = new ListBox { Name = "lstDestination", Location = new Point(350, 28), Size = new Size(320, 420) };
+        private readonly ListView lvVolumes = new ListView { Name = "lvVolumes", Location = new Point(10, 10), Size = new Size(660, 400), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
+        private readonly Button btnResize = new Button { Name = "btnResize", Text = "Resize...", Location = new Point(10, 420), Size = new Size(100, 26) };
         private string[] ids = new string[0];
         private int mode;
 
@@ -113,7 +113,6 @@ namespace DalnetorStubs
             mode = type;
             lblSource.Visible = lstSource.Visible = type == 1 || type == 2;
             lblDestination.Visible = lstDestination.Visible = type == 1;
-            lstSource.Width = type == 2 ? 660 : 320;
             lvVolumes.Visible = btnResize.Visible = type == 5;
             ids = Disks.Ids();
             string[] texts = ids.Select(id => Disks.Name(id) + " (" + Disks.MB(Disks.Size(id)) + " MB)").ToArray();
@@ -122,6 +121,19 @@ namespace DalnetorStubs
             lstDestination.Items.Clear();
             lstDestination.Items.AddRange(texts);
             FillVolumes();
+            PerformLayout();
+        }
+
+        /// <summary>Fits the lists, or the volume list with Resize... under it, to the size the host gives.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            int width = ClientSize.Width - 20, half = (width - 20) / 2, top = lblSource.Bottom + 2;
+            lstSource.SetBounds(10, top, mode == 2 ? width : half, ClientSize.Height - top - 10);
+            lstDestination.SetBounds(half + 30, top, half, ClientSize.Height - top - 10);
+            lblDestination.Left = lstDestination.Left;
+            btnResize.Top = ClientSize.Height - btnResize.Height - 10;
+            lvVolumes.SetBounds(10, 10, width, btnResize.Top - 20);
         }
 
         private void FillVolumes()

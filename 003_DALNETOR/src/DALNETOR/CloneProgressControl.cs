@@ -539,6 +539,7 @@ namespace DALNETOR {
                 msgArgs.Add(this.diskDetail.Dstname);
                 MessageForms.CheckPassWord check = new DALNETOR.MessageForms.CheckPassWord(msgArgs);
                 DialogResult res = check.ShowDialog();
+                check.Dispose();
                 if (res == DialogResult.OK) {
                     // The user name and password are inserted into the reply XML without escaping.
                     LoadMain.efbComOcx.DoRequest(1001, "<xml><ret>0</ret><user>" + msgArgs[1].ToString() + "</user><pwd>" + msgArgs[2].ToString() + "</pwd></xml>");

@@ -115,6 +115,7 @@ namespace DALNETOR
         {
             OFFMapNetworkConnect frm = new OFFMapNetworkConnect();
             frm.ShowDialog(this);
+            frm.Dispose();
         }
 
         private void Main_FormClosing(object sender, FormClosingEventArgs e)

@@ -285,6 +285,7 @@ namespace DALNETOR
                 //弹出调整大小的对话框                
                 Resize resize = new Resize(name,szmax,szmin);
                 DialogResult dr = resize.ShowDialog();
+                resize.Dispose();
                 if (dr == DialogResult.OK)
                 {
                     // Only OK sends request 3, with the volume name and the value left in NewSize.

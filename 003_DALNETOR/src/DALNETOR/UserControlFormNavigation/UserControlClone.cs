@@ -453,6 +453,7 @@ namespace DALNETOR.UserControlFormNavigation
         {
             Wi.SerialNumber sn = new Wi.SerialNumber();
             DialogResult dr = sn.ShowDialog();
+            sn.Dispose();
             if (dr == DialogResult.OK)
             {
                 int day = 0;

@@ -230,6 +230,7 @@ namespace DALNETOR.MessageForms
             {
                 SerialNumber frm = new SerialNumber();
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
     }
