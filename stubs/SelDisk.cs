@@ -24,9 +24,9 @@ namespace DalnetorStubs
         private readonly List<SelDiskLib._DSelDiskEvents> sinks = new List<SelDiskLib._DSelDiskEvents>();
         private readonly Label lblSource = new Label { Name = "lblSource", Text = "Source", Location = new Point(10, 8), Size = new Size(320, 18) };
         private readonly Label lblDestination = new Label { Name = "lblDestination", Text = "Destination", Location = new Point(350, 8), Size = new Size(320, 18) };
-        private readonly ListBox lstSource = new ListBox { Name = "lstSource", Location = new Point(10, 28), Size = new Size(320, 420) };
-        private readonly ListBox lstDestination = new ListBox { Name = "lstDestination", Location = new Point(350, 28), Size = new Size(320, 420) };
-        private readonly ListView lvVolumes = new ListView { Name = "lvVolumes", Location = new Point(10, 10), Size = new Size(660, 400), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
+        private readonly ListBox lstSource = new ListBox { Name = "lstSource" };
+        private readonly ListBox lstDestination = new ListBox { Name = "lstDestination" };
+        private readonly ListView lvVolumes = new ListView { Name = "lvVolumes", View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
         private readonly Button btnResize = new Button { Name = "btnResize", Text = "Resize...", Location = new Point(10, 420), Size = new Size(100, 26) };
         private string[] ids = new string[0];
         private int mode;
