@@ -133,24 +133,29 @@ namespace Tests
         public void ANetworkDestinationShowsCheckPassWordAndTheCredentialsReachTheEngine()
         {
             string src = TestUi.MakeDisk(disks, "a", 1, 3);
-            string dst = "\\\\srv\\share\\n.vhd";
-            Control progress = Run("3", "a", dst, "1");
+            string dst = "\\\\srv\\share\\n&1.vhd";
             string shown = null;
             using (Dialogs dialogs = new Dialogs(Later(f =>
             {
+                if (TestUi.IsMessageBox(f))
+                {
+                    f.DialogResult = DialogResult.OK;
+                    return;
+                }
                 shown = TestUi.Find<Label>(f, "lbl_Destination").Text;
                 TestUi.Find<TextBox>(f, "txt_User").Text = "bob";
-                TestUi.Find<TextBox>(f, "txt_PassWord").Text = "pw";
+                TestUi.Find<TextBox>(f, "txt_PassWord").Text = "p<w&";
                 TestUi.Click(f, "btn_Ok");
             })))
             {
+                Control progress = Run("3", "a", dst, "1");
                 WaitForQuestion(dialogs);
                 Assert.Contains("CheckPassWord", dialogs.Seen);
                 Finish(progress);
             }
             Assert.Equal(dst, shown);
-            Assert.Equal("<xml><ret>0</ret><user>bob</user><pwd>pw</pwd></xml>", TestUi.Engine.LastAnswer);
-            Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(disks, "..", "network", "srv", "share", "n.vhd")));
+            Assert.Equal("<xml><ret>0</ret><user>bob</user><pwd>p&lt;w&amp;</pwd></xml>", TestUi.Engine.LastAnswer);
+            Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(disks, "..", "network", "srv", "share", "n&1.vhd")));
         }
 
         [Fact]

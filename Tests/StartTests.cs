@@ -37,6 +37,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSplashOpensMainForAProductTypeOtherThanZeroOrTwo()
+        {
+            Program.registerInfo.ProductType = "1";
+            try
+            {
+                using (LoadMain splash = new LoadMain())
+                {
+                    splash.Show();
+                    TestUi.WaitFor(() => Application.OpenForms.OfType<Main>().Any(m => m.Visible), 20);
+                    using (Main main = Main.mainUI)
+                        Assert.False(splash.Visible);
+                }
+            }
+            finally
+            {
+                Program.registerInfo.ProductType = "0";
+            }
+        }
+
+        [Fact]
         public void ErrorInfoResGivesTheTextOfANonzeroErrOnly()
         {
             Assert.Equal("The task was cancelled.", ErrorInfoRes.ErrorrInfoCode("<xml><err>11</err></xml>"));

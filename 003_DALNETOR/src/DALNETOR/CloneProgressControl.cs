@@ -393,10 +393,10 @@ namespace DALNETOR {
                 else if (this.diskDetail.VmPath != null) {
                     // The conversion requests leave user and pwd empty. Credentials are requested
                     // later through prompt type 6 if the engine needs them.
-                    resultXml = LoadMain.efbComOcx.DoRequest(7, "<xml><type>3</type><src></src><dst>" + this.diskDetail.VmPath + "</dst><vmType>" + diskDetail.VmType + "</vmType><user></user><pwd></pwd></xml>");
+                    resultXml = LoadMain.efbComOcx.DoRequest(7, "<xml><type>3</type><src></src><dst>" + System.Security.SecurityElement.Escape(this.diskDetail.VmPath) + "</dst><vmType>" + diskDetail.VmType + "</vmType><user></user><pwd></pwd></xml>");
                 }
                 else {
-                    resultXml = LoadMain.efbComOcx.DoRequest(7, "<xml><type>" + diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + this.diskDetail.Dstname + "</dst><vmType>" + diskDetail.VmType + "</vmType><user></user><pwd></pwd></xml>");
+                    resultXml = LoadMain.efbComOcx.DoRequest(7, "<xml><type>" + diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + System.Security.SecurityElement.Escape(this.diskDetail.Dstname) + "</dst><vmType>" + diskDetail.VmType + "</vmType><user></user><pwd></pwd></xml>");
                 }
             }
             // runAppliction is false while a job runs. Error, finish and timer2 set it back to
@@ -541,8 +541,8 @@ namespace DALNETOR {
                 DialogResult res = check.ShowDialog();
                 check.Dispose();
                 if (res == DialogResult.OK) {
-                    // The user name and password are inserted into the reply XML without escaping.
-                    LoadMain.efbComOcx.DoRequest(1001, "<xml><ret>0</ret><user>" + msgArgs[1].ToString() + "</user><pwd>" + msgArgs[2].ToString() + "</pwd></xml>");
+                    // The user name and password are escaped as XML text in the reply.
+                    LoadMain.efbComOcx.DoRequest(1001, "<xml><ret>0</ret><user>" + System.Security.SecurityElement.Escape(msgArgs[1].ToString()) + "</user><pwd>" + System.Security.SecurityElement.Escape(msgArgs[2].ToString()) + "</pwd></xml>");
                 }
                 else {
                     LoadMain.efbComOcx.DoRequest(1001, "<xml><ret>1</ret><user></user><pwd></pwd></xml>");
@@ -713,7 +713,9 @@ namespace DALNETOR {
             {
                 // A missing hover image leaves the current background and writes a log line
                 // instead of failing.
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + @"Image\imageMain\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -725,7 +727,9 @@ namespace DALNETOR {
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + @"Image\imageMain\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
 
             }
             catch (Exception)

@@ -21,8 +21,8 @@ namespace DALNETOR
         /// </summary>
         private int LoadFalgs = 0;
         /// <summary>
-        /// LoadFalg holds the start-up stage. 1 lets timer1 open the main window, 3, 4 and 5 are
-        /// set by COM replies, and 0 by a failed reply.
+        /// LoadFalg holds the start-up stage. 1, and 5 from the cmd 62 reply, let timer1 open the
+        /// main window; 3 and 4 are set by COM replies, and 0 by a failed reply.
         /// </summary>
         private int LoadFalg = 0;
 
@@ -126,15 +126,19 @@ namespace DALNETOR
                 }
                 else
                 {                    
-                    // The title keeps its designer text here.
+                    // The title keeps its designer text here. SendCommand sets the stage on a
+                    // first start.
+                    SendCommand();
                     this.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "resource\\" + Program.registerInfo.ProductLanguage + "\\Image\\logo.bmp");
                     this.timer1.Start();
                 }
             }
             catch (Exception ex)
             {
-                // Falls back to the generic logo and leaves the title as it was. If this load also
-                // throws, the exception leaves the Load handler.
+                // Logs the failure, falls back to the generic logo and leaves the title as it was.
+                // If this load also throws, the exception leaves the Load handler.
+                Program.WriteLog(2, "Show start text failed with " + ex.Message
+                    + " file " + Program.GetCurrentCodeFileName() + " line " + Program.GetCurrentCodeLineNumber());
                 this.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "resource\\" + Program.registerInfo.ProductLanguage + "\\Image\\logo.bmp");
                 
             }
@@ -321,9 +325,9 @@ namespace DALNETOR
         {
            
             // Both conditions must hold: the splash countdown has passed (LoadFalgs is 6) and the
-            // start-up stage is 1. Stopping both timers first keeps a later tick from opening a
-            // second Main.
-            if (LoadFalgs == 6 && LoadFalg == 1)
+            // start-up stage is 1 or 5. Stopping both timers first keeps a later tick from opening
+            // a second Main.
+            if (LoadFalgs == 6 && (LoadFalg == 1 || LoadFalg == 5))
             {
                 this.timer1.Stop();
                 this.timer2.Stop();

@@ -32,14 +32,18 @@ namespace DALNETOR
         public void OpenQuickStart()
         {
             // Both timers stop before the page is replaced, so neither keeps firing while the old
-            // page is removed.
+            // page is removed. The removed page is disposed after the event that called this.
             timer_Nav.Stop();
             timer_Progress.Stop();
+            Control[] pages = new Control[panlControl.Panel2.Controls.Count];
+            panlControl.Panel2.Controls.CopyTo(pages, 0);
             panlControl.Panel2.Controls.Clear();
             DALNETOR.UserControlFormNavigation.UserControlClone p_uc = new DALNETOR.UserControlFormNavigation.UserControlClone(panlControl);
             p_uc.Dock=DockStyle.Fill;
             p_uc.Location = new System.Drawing.Point(0, 0);
             panlControl.Panel2.Controls.Add(p_uc);
+            foreach (Control page in pages)
+                panlControl.BeginInvoke(new MethodInvoker(page.Dispose));
             // This re-enables Panel1 after ErrorOperate disabled it.
             panlControl.Panel1.Enabled = true;
         }

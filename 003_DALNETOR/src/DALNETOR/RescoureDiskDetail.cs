@@ -64,6 +64,7 @@ namespace DALNETOR
             page.Dock = DockStyle.Fill;
             page.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(page);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         private void Btn_Previous_Click(object sender, EventArgs e)
@@ -102,7 +103,9 @@ namespace DALNETOR
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -115,7 +118,9 @@ namespace DALNETOR
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {

@@ -173,6 +173,7 @@ namespace DALNETOR
             cloudDisk.Tag = "CloneDrive";
             cloudDisk.Location = new Point(0, 0);
             panlControl.Panel2.Controls.Add(cloudDisk);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         /// <summary>
@@ -212,6 +213,7 @@ namespace DALNETOR
                     cloudDisk.Tag = "CloneDrive";
                     cloudDisk.Location = new Point(0, 0);
                     panlControl.Panel2.Controls.Add(cloudDisk);
+                    this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
                 }
             }
         }
@@ -230,6 +232,7 @@ namespace DALNETOR
             RestoreDrivers.Dock = DockStyle.Fill;
             RestoreDrivers.Location = new Point(0, 0);
             panlControl.Panel2.Controls.Add(RestoreDrivers);       
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         /// <summary>
@@ -243,7 +246,9 @@ namespace DALNETOR
                 {
                     // The image is loaded from disk each time the mouse enters, so the file must
                     // exist under the exe path.
+                    Image old = button.BackgroundImage;
                     button.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                    if (old != null) old.Dispose();
                 }
                 catch (Exception)
                 {
@@ -257,7 +262,9 @@ namespace DALNETOR
             Button button = sender as Button;
             try
             {
+                Image old = button.BackgroundImage;
                 button.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {

@@ -68,12 +68,16 @@ namespace Wi
         {
             // Each hover creates a new Bitmap from disk. MouseMove does the same, and MouseLeave
             // restores the normal image.
+            System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseLeave(object sender, EventArgs e)
         {
+            System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
+            if (old != null) old.Dispose();
         }
 
         private void txt_UserName_TextChanged(object sender, EventArgs e)
@@ -120,7 +124,7 @@ namespace Wi
                 }
                 
                  
-                MessageBox.Show(Program.ReadINIResource("409", "REG_SUCCESS_MSG1", 1, ""), Program.ReadINIResource("409", "LIMIT", 1, ""), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(Program.ReadINIResource(Program.registerInfo.ProductLanguage.ToString(), "REG_SUCCESS_MSG1", 1, ""), Program.ReadINIResource(Program.registerInfo.ProductLanguage.ToString(), "LIMIT", 1, ""), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -131,7 +135,9 @@ namespace Wi
 
         private void lbl_CloseImage_MouseMove(object sender, MouseEventArgs e)
         {
+            System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void btn_Quit_Click_1(object sender, EventArgs e)

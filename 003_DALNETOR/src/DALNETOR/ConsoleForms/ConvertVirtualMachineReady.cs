@@ -103,7 +103,7 @@ namespace DALNETOR.ConsoleForms
             this.lbl_VirtualType.TabIndex = 98;
             this.lbl_VirtualType.Text = "Virtual machine type:";
             this.lbl_VirtualType.TextAlign = ContentAlignment.MiddleLeft;
-            this.lbl_VirtualType.Visible = false;
+            this.lbl_VirtualType.Visible = true;
             // 
             // lbl_SourceName_Comtexts
             // 
@@ -381,6 +381,7 @@ namespace DALNETOR.ConsoleForms
             convertVirtualMachine.Location = new System.Drawing.Point(0, 0);
             convertVirtualMachine.Dock = DockStyle.Fill;
             this.panlControl.Panel2.Controls.Add(convertVirtualMachine);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         private void Btn_Next_Click(object sender, EventArgs e)
@@ -399,6 +400,7 @@ namespace DALNETOR.ConsoleForms
             progress.Dock = DockStyle.Fill;
             progress.Location = new System.Drawing.Point(0, 0);
             this.panlControl.Panel2.Controls.Add(progress);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         /// <summary>
@@ -411,6 +413,7 @@ namespace DALNETOR.ConsoleForms
             quickStart.Dock = DockStyle.Fill;
             quickStart.Location = new System.Drawing.Point(0, 0);
             this.panlControl.Panel2.Controls.Add(quickStart);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         /// <summary>
@@ -422,7 +425,9 @@ namespace DALNETOR.ConsoleForms
             Button btnNext = (sender as Button);
             try
             {
+                Image old = btnNext.BackgroundImage;
                 btnNext.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception ex)
             {
@@ -435,7 +440,9 @@ namespace DALNETOR.ConsoleForms
             Button btnNext = (sender as Button);
             try
             {
+                Image old = btnNext.BackgroundImage;
                 btnNext.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception ex)
             {

@@ -322,6 +322,7 @@ namespace DALNETOR.ConsoleForms
             ready.Dock = DockStyle.Fill;
             ready.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(ready);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         /// <summary>
@@ -334,6 +335,7 @@ namespace DALNETOR.ConsoleForms
             userControlClone.Dock = DockStyle.Fill;
             userControlClone.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(userControlClone);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         private void Btn_Next_MouseEnter(object sender, EventArgs e)
@@ -341,7 +343,9 @@ namespace DALNETOR.ConsoleForms
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -354,7 +358,9 @@ namespace DALNETOR.ConsoleForms
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {

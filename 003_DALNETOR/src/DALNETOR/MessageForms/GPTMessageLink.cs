@@ -67,7 +67,9 @@ namespace DALNETOR.MessageForms
             try
             {
                 // A missing image is logged, and the button keeps its current background.
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");             
+                if (old != null) old.Dispose();
             }
             catch (Exception ex)
             {
@@ -81,7 +83,9 @@ namespace DALNETOR.MessageForms
 
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
                
             }
             catch (Exception ex)

@@ -41,7 +41,9 @@ namespace DALNETOR.MessageForms
 			Button button = sender as Button;
 			try
 			{
+				Image old = button.BackgroundImage;
 				button.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+				if (old != null) old.Dispose();
 			}
 			catch (Exception)
 			{
@@ -55,7 +57,9 @@ namespace DALNETOR.MessageForms
 			Button button = sender as Button;
 			try
 			{
+				Image old = button.BackgroundImage;
 				button.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+				if (old != null) old.Dispose();
 			}
 			catch (Exception)
 			{

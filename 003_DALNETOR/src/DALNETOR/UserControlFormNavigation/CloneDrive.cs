@@ -70,6 +70,7 @@ namespace DALNETOR.UserControlFormNavigation
                 cloneDisk.Tag = "CloneDrive";
                 cloneDisk.Location = new Point(0, 0);
                 this.panlControl.Panel2.Controls.Add(cloneDisk);
+                this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
             }
             else
             {
@@ -82,6 +83,7 @@ namespace DALNETOR.UserControlFormNavigation
                     cloneDisk.Tag = "CloneDrive";
                     cloneDisk.Location = new Point(0, 0);
                     this.panlControl.Panel2.Controls.Add(cloneDisk);
+                    this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
                 }
             }
 
@@ -237,6 +239,7 @@ namespace DALNETOR.UserControlFormNavigation
             userControlDeployTable.Dock = DockStyle.Fill;
             userControlDeployTable.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(userControlDeployTable);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
             
         }
 
@@ -257,7 +260,9 @@ namespace DALNETOR.UserControlFormNavigation
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -276,7 +281,9 @@ namespace DALNETOR.UserControlFormNavigation
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {

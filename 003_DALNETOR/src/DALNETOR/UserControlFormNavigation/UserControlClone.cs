@@ -363,8 +363,8 @@ namespace DALNETOR.UserControlFormNavigation
         #region event
         public void requestPageUIServeClone(object sender, EventArgs e)
         {
-            // Clearing first keeps a single page in Panel2. Controls.Clear detaches the old page
-            // without disposing it.
+            // Clearing first keeps a single page in Panel2. Controls.Clear detaches the old page,
+            // which is disposed after this click.
             panlControl.Panel2.Controls.Clear();
             string path = ReadXmlSource.ReadNodeString(1, "Clone_Drive_New_Sub");
             CloneDrive usC = new CloneDrive(panlControl);
@@ -373,6 +373,7 @@ namespace DALNETOR.UserControlFormNavigation
             usC.Dock = DockStyle.Fill;
             usC.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(usC);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         public void requestPageUIServeClonePartition(object sender, EventArgs e)
@@ -388,6 +389,7 @@ namespace DALNETOR.UserControlFormNavigation
             usC.Dock = DockStyle.Fill;
             usC.Location = new Point(0, 0);
             this.panlControl.Panel2.Controls.Add(usC);
+            this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         public void requestPageUIServeClonePartitions(object sender, EventArgs e)
@@ -400,6 +402,7 @@ namespace DALNETOR.UserControlFormNavigation
             }
             CloneSetting frm = new CloneSetting();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>

@@ -223,7 +223,9 @@ namespace DALNETOR.UserControlTools
             {
                 // A missing image is logged and the button keeps its old background instead of
                 // throwing from a mouse event.
+                Image old = b.BackgroundImage;
                 b.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image" + "\\" + "imageMain" + "\\" + "ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception ex)
             {
@@ -235,7 +237,9 @@ namespace DALNETOR.UserControlTools
             Button b = sender as Button;
             try
             {
+                Image old = b.BackgroundImage;
                 b.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image" + "\\" + "imageMain" + "\\" + "ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception ex)
             {
@@ -258,16 +262,22 @@ namespace DALNETOR.UserControlTools
         }
         private void lbl_CloseImage_MouseMove(object sender, MouseEventArgs e)
         {
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            if (old != null) old.Dispose();
         }
         private void lbl_CloseImage_MouseHover(object sender, EventArgs e)
         {
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            if (old != null) old.Dispose();
         }
         private void lbl_CloseImage_MouseLeave(object sender, EventArgs e)
         {
 
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
+            if (old != null) old.Dispose();
         }
         #endregion
         #region
@@ -276,11 +286,11 @@ namespace DALNETOR.UserControlTools
             if (e.Button == MouseButtons.Left)
             {
                 // The form has no border, so dragging panel2 moves it. The offset is the negated
-                // click point less the frame border. With a click at (100,20) and a border of 4,
-                // the offset is (-104,-24). A cursor at (600,300) then places the form at
-                // (496,276), keeping the grabbed point under the cursor.
-                int xOffset = -e.X - SystemInformation.FrameBorderSize.Width;
-                int yOffset = -e.Y - SystemInformation.FrameBorderSize.Height;
+                // click point less panel2's position. With a click at (100,20) and panel2 at
+                // (0,1), the offset is (-100,-21). A cursor at (600,300) then places the form at
+                // (500,279), keeping the grabbed point under the cursor.
+                int xOffset = -e.X - panel2.Left;
+                int yOffset = -e.Y - panel2.Top;
                 // Drag state is kept in LoadMain rather than on this form.
                 LoadMain.mouseOffset = new Point(xOffset, yOffset);
                 LoadMain.isMouseDown = true;

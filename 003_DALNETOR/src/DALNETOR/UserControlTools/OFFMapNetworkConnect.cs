@@ -165,17 +165,23 @@ namespace DALNETOR.UserControlTools
 
         private void lbl_CloseImage_MouseHover(object sender, EventArgs e)
         {
+            Image old = this.lbl_CloseImage.BackgroundImage;
             this.lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + @"Image\\tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseLeave(object sender, EventArgs e)
         {
+            Image old = this.lbl_CloseImage.BackgroundImage;
             this.lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + @"Image\\tsclose.png");
+            if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseMove(object sender, MouseEventArgs e)
         {
+            Image old = this.lbl_CloseImage.BackgroundImage;
             this.lbl_CloseImage.BackgroundImage = new Bitmap(Program.m_DMexePath + @"Image\\tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void Load_Control_Source()
@@ -289,12 +295,12 @@ namespace DALNETOR.UserControlTools
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The offset is the negated grab point minus the frame border. Adding it to the
+                // The offset is the negated grab point minus panel2's position. Adding it to the
                 // screen cursor position keeps the grabbed point under the cursor. For example, a
-                // click at (100,10) with a 4x4 border gives (-104,-14), so a cursor at (500,300)
-                // moves the form to (396,286).
-                int num = -e.X - SystemInformation.FrameBorderSize.Width;
-                int num2 = -e.Y - SystemInformation.FrameBorderSize.Height;
+                // click at (100,10) with panel2 at (0,0) gives (-100,-10), so a cursor at
+                // (500,300) moves the form to (400,290).
+                int num = -e.X - this.panel2.Left;
+                int num2 = -e.Y - this.panel2.Top;
                 LoadMain.mouseOffset = new Point(num, num2);
                 LoadMain.isMouseDown = true;
             }

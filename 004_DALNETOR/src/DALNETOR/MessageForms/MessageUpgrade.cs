@@ -70,16 +70,16 @@ namespace DALNETOR.MessageForms
         public static Point mouseOffset;
 
         /// <summary>
-        /// Stores the cursor's negated position inside the title panel, minus the frame border.
-        /// Adding this to the screen cursor position later keeps the grabbed point under the
-        /// cursor.
+        /// Stores the cursor's negated position inside the form: its point in the title panel plus
+        /// the panel's position. Adding this to the screen cursor position later keeps the grabbed
+        /// point under the cursor.
         /// </summary>
         private void panlTitle_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
-                int xOffset = -e.X - SystemInformation.FrameBorderSize.Width;
-                int yOffset = -e.Y - SystemInformation.FrameBorderSize.Height;
+                int xOffset = -e.X - panel2.Left;
+                int yOffset = -e.Y - panel2.Top;
                 mouseOffset = new Point(xOffset, yOffset);
                 isMouseDown = true;
             }
@@ -116,7 +116,9 @@ namespace DALNETOR.MessageForms
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Wi.Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -129,7 +131,9 @@ namespace DALNETOR.MessageForms
             Button btn = sender as Button;
             try
             {
+                Image old = btn.BackgroundImage;
                 btn.BackgroundImage = Image.FromFile(Wi.Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                if (old != null) old.Dispose();
             }
             catch (Exception)
             {
@@ -175,17 +179,23 @@ namespace DALNETOR.MessageForms
 
         private void lbl_CloseImage_MouseMove(object sender, MouseEventArgs e)
         {
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Wi.Program.m_DMexePath + "Image\\\\tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseHover(object sender, EventArgs e)
         {
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Wi.Program.m_DMexePath + "Image\\\\tsclose_2.png");
+            if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseLeave(object sender, EventArgs e)
         {
+            Image old = lbl_CloseImage.BackgroundImage;
             lbl_CloseImage.BackgroundImage = new Bitmap(Wi.Program.m_DMexePath + "Image\\\\tsclose.png");
+            if (old != null) old.Dispose();
         }
         /// <summary>
         /// Under UAC this returns false for an unelevated process, even when the user belongs to
