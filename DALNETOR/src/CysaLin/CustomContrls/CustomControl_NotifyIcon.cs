@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WindowsFormsApplication3;
 using System.Drawing;
 
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace WindowsFormsApplication3
+namespace CysaLin.CustomContrls
 {
     /// <summary>
     /// Draws the menu's border and its selected item in the theme colour.
