@@ -28,7 +28,7 @@ namespace AxEasyUILib
 
 		#region RaiseEvent
 
-		private _DEasyUIEvents_NotifyEventEventHandler _DEasyUIEvents_NotifyEventEvent = null;
+		private _DEasyUIEvents_NotifyEventEventHandler notifyEventHandler = null;
 		public event _DEasyUIEvents_NotifyEventEventHandler NotifyEvent
 		{
 			// Synchronized locks on this instance, so concurrent add and remove calls cannot lose
@@ -36,12 +36,12 @@ namespace AxEasyUILib
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				_DEasyUIEvents_NotifyEventEvent += value;
+				notifyEventHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				_DEasyUIEvents_NotifyEventEvent -= value;
+				notifyEventHandler -= value;
 			}
 		}
 
@@ -56,8 +56,7 @@ namespace AxEasyUILib
 				throw new AxHost.InvalidActiveXStateException("DoRequest", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string ret = (string)(ocx.DoRequest(ulCmd,strCmd));
-			return ret;
+			return ocx.DoRequest(ulCmd,strCmd);
 		}
 
 		public virtual System.UInt32 DoDispatch(System.UInt32 ulCmd,string strCmd)
@@ -67,8 +66,7 @@ namespace AxEasyUILib
 				throw new AxHost.InvalidActiveXStateException("DoDispatch", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			System.UInt32 ret = (System.UInt32)(ocx.DoDispatch(ulCmd,strCmd));
-			return ret;
+			return ocx.DoDispatch(ulCmd,strCmd);
 		}
 
 
@@ -122,8 +120,8 @@ namespace AxEasyUILib
 		internal void RaiseOnNotifyEvent(object sender, _DEasyUIEvents_NotifyEventEvent e)
 		{
 			// When nobody has subscribed, the notification is dropped.
-			if (_DEasyUIEvents_NotifyEventEvent != null)
-				_DEasyUIEvents_NotifyEventEvent(sender,e);
+			if (notifyEventHandler != null)
+				notifyEventHandler(sender,e);
 		}
 
 		#endregion

@@ -35,12 +35,11 @@ namespace AxSelDiskLib
         {
             // Null until AttachInterfaces has succeeded, for example before the control's handle
             // exists.
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("DoRequest", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string ret = this.ocx.DoRequest(lCmd, strInfo);
-            return ret;
+            return this.ocx.DoRequest(lCmd, strInfo);
         }
 
         protected override void CreateSink()
@@ -52,7 +51,7 @@ namespace AxSelDiskLib
                 // surfaces.
                 this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(SelDiskLib._DSelDiskEvents));
             }
-            catch (Exception _)
+            catch (Exception)
             {
             }
         }
@@ -65,7 +64,7 @@ namespace AxSelDiskLib
                 // too.
                 this.cookie.Disconnect();
             }
-            catch (Exception _)
+            catch (Exception)
             {
             }
         }
@@ -76,9 +75,9 @@ namespace AxSelDiskLib
             {
                 // If the cast fails, the exception is swallowed and ocx stays null, so every later
                 // DoRequest call throws instead.
-                this.ocx = ((SelDiskLib._DSelDisk)(this.GetOcx()));
+                this.ocx = (SelDiskLib._DSelDisk)this.GetOcx();
             }
-            catch (Exception _)
+            catch (Exception)
             {
             }
         }
@@ -86,7 +85,7 @@ namespace AxSelDiskLib
         internal void RaiseOnNotifyEvent(object sender, _DSelDiskEvents_NotifyEventEvent e)
         {
             // With no subscribers, the control's notification is dropped.
-            if ((this.notifyEventHandler != null))
+            if (this.notifyEventHandler != null)
             {
                 this.notifyEventHandler(sender, e);
             }
