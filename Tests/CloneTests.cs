@@ -214,9 +214,9 @@ namespace Tests
                 Button cancel = TestUi.Find<Button>(page, "btn_cancel");
                 // The run's start time, as a started clone records it.
                 typeof(CloneProgressControl).GetField("beginTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, DateTime.Now.Ticks);
-                TestUi.Call(page, "Disconnected", "<xml><err>0</err><progress>5</progress><file>f</file></xml>");
+                TestUi.Call(page, "ShowProgress", "<xml><err>0</err><progress>5</progress><file>f</file></xml>");
                 Assert.True(cancel.Enabled);
-                TestUi.Call(page, "Disconnected", "<xml><err>0</err><progress>100</progress><file></file></xml>");
+                TestUi.Call(page, "ShowProgress", "<xml><err>0</err><progress>100</progress><file></file></xml>");
                 Assert.Equal(ReadXmlSource.ReadNodeString(2, "Finish"), TestUi.Find<Button>(page, "btn_Finish").Text);
                 Assert.Equal(new[] { "MessageUpgrade" }, dialogs.Seen);
                 TestUi.Call(page, "efbComOcx_NotifyEvent", null, new AxEasyUILib._DEasyUIEvents_NotifyEventEvent(2, "<xml><err>12</err></xml>"));

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 namespace DALNETOR {
     // 因爲是 AxEasyUILib 的事件處理存在 response another event is processing so quit的狀態.所以使用委嘆.
-    // ErrorGO 時遇到同樣的問題,另外發起訊息處理.
+    // ShowError 時遇到同樣的問題,另外發起訊息處理.
     public class CloneProgressControl : UserControl {
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lbl_main;
@@ -30,10 +30,10 @@ namespace DALNETOR {
         private System.Windows.Forms.LinkLabel Main_Click_Here;
         public SplitContainer panlControl;
         private long beginTime;
-        public int falg;
+        public int cancelHandled;
         private Navigation nav;
-        public int isReg;
-        public int funfalg = 1; //控制要不要即時更新進度狀態
+        public int addAdv;
+        public int canQueryProgress = 1; //控制要不要即時更新進度狀態
         private diskDetailResize diskDetail = new diskDetailResize();
 
         protected override void Dispose(bool disposing) {
@@ -309,7 +309,7 @@ namespace DALNETOR {
         /// 在视图中的Load事件
         /// </summary>
         private void CloneProgressControl_Load(object sender, EventArgs e) {
-            // Load_Control_Source must run first, because CloneDrive reads the ini flags and isReg
+            // Load_Control_Source must run first, because CloneDrive reads the ini flags and addAdv
             // that it fills in.
             Load_Control_Source();
             CloneDrive();
@@ -332,10 +332,10 @@ namespace DALNETOR {
             //无注册广告
             if (Program.registerInfo.ProductGuid == "0") {
                 // An unregistered product (ProductGuid "0") sends addAdv 1 to the engine.
-                this.isReg = 1;
+                this.addAdv = 1;
             }
             else {
-                this.isReg = 0;
+                this.addAdv = 0;
             }
             if (this.diskDetail.VmType == null) {
                 this.lbl_main.Text = ReadXmlSource.ReadNodeString(1, "Clone_Drive_New_Sub");
@@ -377,18 +377,18 @@ namespace DALNETOR {
             if (this.diskDetail.VmType == null) {
                 // 克隆类型  物理驱动器
                 if (this.diskDetail.UiFalg == null) {
-                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>" + this.diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + this.diskDetail.Dstdisk + "</dst><resize></resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0].ToString() + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + isReg + "</addAdv></xml>");
+                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>" + this.diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + this.diskDetail.Dstdisk + "</dst><resize></resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0] + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + addAdv + "</addAdv></xml>");
                 }
                 else {
                     // A set UiFalg sends resize 2, otherwise resize is left empty.
-                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>" + this.diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + this.diskDetail.Dstdisk + "</dst><resize>2</resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0].ToString() + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + isReg + "</addAdv></xml>");
+                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>" + this.diskDetail.Type + "</type><src>" + this.diskDetail.Srcdisk + "</src><dst>" + this.diskDetail.Dstdisk + "</dst><resize>2</resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0] + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + addAdv + "</addAdv></xml>");
                 }
             }
             else {
                 if (this.diskDetail.Dstname == "") {
                     // With no destination name, the source disk is sent as dst with type 4 and no
                     // src.
-                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>4</type><src></src><dst>" + this.diskDetail.Srcdisk + "</dst><resize></resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0].ToString() + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + isReg + "</addAdv></xml>");
+                    resultXml = LoadMain.efbComOcx.DoRequest(1, "<xml><type>4</type><src></src><dst>" + this.diskDetail.Srcdisk + "</dst><resize></resize><exctemp>" + ApplicationState4[0] + "</exctemp><quick>" + ApplicationState[0] + "</quick><save>" + ApplicationState2 + "</save><addAdv>" + addAdv + "</addAdv></xml>");
                 }
                 else if (this.diskDetail.VmPath != null) {
                     // The conversion requests leave user and pwd empty. Credentials are requested
@@ -448,20 +448,20 @@ namespace DALNETOR {
                                     // touches controls.
                                     if (this.InvokeRequired) {
                                         // 顯示Error Message
-                                        RequestUi Delegatemain = new RequestUi(mainUiGO);
+                                        RequestUi Delegatemain = new RequestUi(ShowError);
                                         this.Invoke(Delegatemain, new string[] { ErrorrInfo });
                                     }
                                     else {
-                                        mainUiGO(ErrorrInfo);
+                                        ShowError(ErrorrInfo);
                                     }
                                 }
                             }
                             else if (this.InvokeRequired) {
-                                ClientDisconnect dele = new ClientDisconnect(Disconnected);
+                                ShowProgressCallback dele = new ShowProgressCallback(ShowProgress);
                                 this.Invoke(dele, new string[] { e.strEvent });
                             }
                             else {
-                                Disconnected(e.strEvent);
+                                ShowProgress(e.strEvent);
                             }
                         }
                     }
@@ -557,10 +557,10 @@ namespace DALNETOR {
             }
         }
         #region EasyUILib.dll 进度委托处理事件 through threads
-        private delegate void ClientDisconnect(string strXml);// 实现跨进程中断连接
+        private delegate void ShowProgressCallback(string strXml);
         private delegate void RequestUi(string s_Msg);
         // This event handler is used to show the error massage.
-        private void mainUiGO(string s_Msg) {
+        private void ShowError(string s_Msg) {
             Main.runAppliction = true;
             MessageBox.Show(s_Msg, Main.porjTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             LoadMain.efbComOcx.NotifyEvent -= efbComOcx_NotifyEvent;
@@ -578,7 +578,7 @@ namespace DALNETOR {
             this.timer2.Start();
         }
         //This event handle is used to show the progress processing information.
-        private void Disconnected(string strXml) {
+        private void ShowProgress(string strXml) {
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(strXml);
             XmlNode root = xml.DocumentElement;
@@ -588,8 +588,8 @@ namespace DALNETOR {
             this.progressBar1.Value = int.Parse(root.SelectSingleNode("progress").InnerText);
             this.label1.Text = this.progressBar1.Value.ToString() + "%";
             // A report of 100 ends the run. This branch unsubscribes from engine events, stops the
-            // polling timer, swaps Cancel for Finish and gives the menu back to the user. funfalg
-            // is left at 0, so no further query is sent.
+            // polling timer, swaps Cancel for Finish and gives the menu back to the user.
+            // canQueryProgress is left at 0, so no further query is sent.
             if (root.SelectSingleNode("progress").InnerText == "100") {//克隆磁盘 如果等于100表示完成
                 this.progressBar1.Visible = false;
                 this.label1.Visible = false;
@@ -603,7 +603,7 @@ namespace DALNETOR {
                 else {
                     this.lbl_Por.Text = ReadXmlSource.ReadNodeString(1, "Backup_FinishConversionTask_Note");
                 }
-                nav = new Navigation(this.panlControl, this.timer2, this.timer1, ""); ;//操作自己的
+                nav = new Navigation(this.panlControl, this.timer2, this.timer1, "");//操作自己的
                 LoadMain.efbComOcx.NotifyEvent -= efbComOcx_NotifyEvent;
                 //操作UI控制权
                 this.panlControl.Parent.Controls["panel2"].Controls["menuStrip1"].Enabled = true;
@@ -619,10 +619,10 @@ namespace DALNETOR {
             }
             else {
                 // 如果是第一次取得進度就跨介面操作
-                if (int.Parse(root.SelectSingleNode("progress").InnerText) >= 1 && falg == 0) {
+                if (int.Parse(root.SelectSingleNode("progress").InnerText) >= 1 && cancelHandled == 0) {
                     //是否操作取消介面
                     this.btn_cancel.Enabled = true;
-                    falg = 1;
+                    cancelHandled = 1;
                 }
                 //讀取正在處理的檔案
                 if (root.SelectSingleNode("file").InnerText != "") {
@@ -640,10 +640,9 @@ namespace DALNETOR {
                 long endTime = System.DateTime.Now.Ticks;
                 endTime -= beginTime;
                 //時間單位修正 windows NTFS 時間記錄為100奈秒(十億分之一秒)單位
-                endTime = endTime / 10000000;
+                endTime = endTime / TimeSpan.TicksPerSecond;
                 //目前克隆的進度
-                int prog = 0;
-                prog = progressBar1.Value;
+                int prog = progressBar1.Value;
                 if (prog != 0) {
                     //使用現在的時間預估剩下要花的時間
                     endTime = endTime * 100 / prog - endTime;
@@ -652,23 +651,23 @@ namespace DALNETOR {
                 long time = endTime / 60;
                 // Anything under 60 seconds is shown as "1" minute, so the label never reads 0
                 // while work is still running.
-                if (int.Parse(time.ToString()) < 1) {//小于1分钟
+                if (time < 1) {//小于1分钟
                     this.lbl_Time.Text = string.Format(ReadXmlSource.ReadNodeString(2, "Txt_TimeLeft"), "1") + waitDots;
                 }
                 else {
-                    this.lbl_Time.Text = string.Format(ReadXmlSource.ReadNodeString(2, "Txt_TimeLeft"), int.Parse((endTime / 60).ToString()).ToString()) + waitDots;
+                    this.lbl_Time.Text = string.Format(ReadXmlSource.ReadNodeString(2, "Txt_TimeLeft"), time.ToString()) + waitDots;
                 }
-                funfalg = 1;
+                canQueryProgress = 1;
             }
         }
         #endregion
         #region  通过EasyUILib.dll通知客户端进度
         private void timer1_Tick(object sender, EventArgs e) {
-            if (funfalg == 1) {
+            if (canQueryProgress == 1) {
                 // Only one progress query may be outstanding at a time. The 800 ms tick skips
-                // while funfalg is 0, and only Disconnected sets it back to 1 after a non-final
-                // report has been shown, so slow replies never pile up.
-                funfalg = 0; //負責防止再次取得 進度 , 須由 Disconnected 解除封鎖才能再次啟動 DoProcess()
+                // while canQueryProgress is 0, and only ShowProgress sets it back to 1 after a
+                // non-final report has been shown, so slow replies never pile up.
+                canQueryProgress = 0; //負責防止再次取得 進度 , 須由 ShowProgress 解除封鎖才能再次啟動 DoProcess()
                 LoadMain.efbComOcx.DoDispatch(2, "<xml></xml>");
             }
         }
@@ -696,13 +695,13 @@ namespace DALNETOR {
             nav = null;
         }
         private void btn_cancel_Click(object sender, EventArgs e) {
-            // Setting falg stops the first-progress check from re-enabling Cancel after the cancel
-            // command is sent.
-            this.falg = 1;
+            // Setting cancelHandled stops the first-progress check from re-enabling Cancel after
+            // the cancel command is sent.
+            this.cancelHandled = 1;
             this.btn_cancel.Enabled = false;
-            CancelPoj();
+            CancelJob();
         }
-        private void CancelPoj() {
+        private void CancelJob() {
             // Command 4 asks the engine to cancel. The screen keeps polling until the engine
             // reports an outcome.
             LoadMain.efbComOcx.DoDispatch(4, "<xml></xml>");
