@@ -30,7 +30,7 @@ namespace Tests
         /// <summary>The quick start's "Clone/Convert to VM files" button.</summary>
         private Control OpenConvert()
         {
-            TestUi.Call(TestUi.Page(main), "requestPageUIServeClonePartition", null, EventArgs.Empty);
+            TestUi.Call(TestUi.Page(main), "requestPageUIConvertVirtualMachine", null, EventArgs.Empty);
             return TestUi.Page(main);
         }
 

@@ -114,7 +114,7 @@ namespace Tests
                 Program.registerInfo.ProductID = productId;
                 using (Main main = TestUi.StartMain())
                 {
-                    ((UserControlClone)TestUi.Page(main)).requestPageUIIE(null, EventArgs.Empty);
+                    ((UserControlClone)TestUi.Page(main)).requestPageUIUpgrade(null, EventArgs.Empty);
                 }
                 TestUi.WaitFor(() => File.Exists(dir + link + ".ran"));
             }

@@ -351,12 +351,12 @@ namespace DALNETOR.UserControlFormNavigation
                 }
                 Btn_DC.Click += new EventHandler(this.requestPageUIServeClone);
                 lbl_CloneDrive.Click += new EventHandler(this.requestPageUIServeClone);
-                Btn_Setting.Click += new EventHandler(this.requestPageUIServeClonePartitions);
-                lbl_Settings.Click += new EventHandler(this.requestPageUIServeClonePartitions);
-                Btn_VM.Click += new EventHandler(this.requestPageUIServeClonePartition);
-                lbl_VM.Click += new EventHandler(this.requestPageUIServeClonePartition);
-                Btn_Upgrade.Click += new EventHandler(this.requestPageUIIE);
-                lbl_UpG.Click += new EventHandler(this.requestPageUIIE);
+                Btn_Setting.Click += new EventHandler(this.requestPageUICloneSetting);
+                lbl_Settings.Click += new EventHandler(this.requestPageUICloneSetting);
+                Btn_VM.Click += new EventHandler(this.requestPageUIConvertVirtualMachine);
+                lbl_VM.Click += new EventHandler(this.requestPageUIConvertVirtualMachine);
+                Btn_Upgrade.Click += new EventHandler(this.requestPageUIUpgrade);
+                lbl_UpG.Click += new EventHandler(this.requestPageUIUpgrade);
             }
         }
 
@@ -376,7 +376,7 @@ namespace DALNETOR.UserControlFormNavigation
             this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
-        public void requestPageUIServeClonePartition(object sender, EventArgs e)
+        public void requestPageUIConvertVirtualMachine(object sender, EventArgs e)
         {
             // Returns before Panel2 is cleared, so the current page stays in place.
             if (Program.registerInfo.ProductGuid == "0")
@@ -392,7 +392,7 @@ namespace DALNETOR.UserControlFormNavigation
             this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
-        public void requestPageUIServeClonePartitions(object sender, EventArgs e)
+        public void requestPageUICloneSetting(object sender, EventArgs e)
         {
             // This handler does not return after the notice, so CloneSetting opens in either
             // state.
@@ -410,7 +410,7 @@ namespace DALNETOR.UserControlFormNavigation
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public void requestPageUIIE(object sender, EventArgs e)
+        public void requestPageUIUpgrade(object sender, EventArgs e)
         {
             // A failed Process.Start is logged at level 2 and swallowed, so the click never raises
             // to the UI.
