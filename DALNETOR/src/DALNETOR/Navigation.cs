@@ -38,10 +38,10 @@ namespace DALNETOR
             Control[] pages = new Control[panlControl.Panel2.Controls.Count];
             panlControl.Panel2.Controls.CopyTo(pages, 0);
             panlControl.Panel2.Controls.Clear();
-            DALNETOR.UserControlFormNavigation.UserControlClone p_uc = new DALNETOR.UserControlFormNavigation.UserControlClone(panlControl);
-            p_uc.Dock=DockStyle.Fill;
-            p_uc.Location = new System.Drawing.Point(0, 0);
-            panlControl.Panel2.Controls.Add(p_uc);
+            DALNETOR.UserControlFormNavigation.UserControlClone quickStart = new DALNETOR.UserControlFormNavigation.UserControlClone(panlControl);
+            quickStart.Dock=DockStyle.Fill;
+            quickStart.Location = new System.Drawing.Point(0, 0);
+            panlControl.Panel2.Controls.Add(quickStart);
             foreach (Control page in pages)
                 panlControl.BeginInvoke(new MethodInvoker(page.Dispose));
             // This re-enables Panel1 after ErrorOperate disabled it.

@@ -168,11 +168,11 @@ namespace DALNETOR
             // Clearing Panel2 first means only one wizard step is ever hosted; the new step is
             // then docked to fill the panel.
             panlControl.Panel2.Controls.Clear();
-            RescoureDiskDetail cloudDisk = new RescoureDiskDetail(panlControl,diskDetail);
-            cloudDisk.Dock = DockStyle.Fill;
-            cloudDisk.Tag = "CloneDrive";
-            cloudDisk.Location = new Point(0, 0);
-            panlControl.Panel2.Controls.Add(cloudDisk);
+            RescoureDiskDetail cloneDisk = new RescoureDiskDetail(panlControl,diskDetail);
+            cloneDisk.Dock = DockStyle.Fill;
+            cloneDisk.Tag = "CloneDrive";
+            cloneDisk.Location = new Point(0, 0);
+            panlControl.Panel2.Controls.Add(cloneDisk);
             this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
@@ -208,11 +208,11 @@ namespace DALNETOR
                     // same way.
                     diskDetail.UiFalg = "1";
                     panlControl.Panel2.Controls.Clear();
-                    RescoureDiskDetail cloudDisk = new RescoureDiskDetail(panlControl,diskDetail);
-                    cloudDisk.Dock = DockStyle.Fill;
-                    cloudDisk.Tag = "CloneDrive";
-                    cloudDisk.Location = new Point(0, 0);
-                    panlControl.Panel2.Controls.Add(cloudDisk);
+                    RescoureDiskDetail cloneDisk = new RescoureDiskDetail(panlControl,diskDetail);
+                    cloneDisk.Dock = DockStyle.Fill;
+                    cloneDisk.Tag = "CloneDrive";
+                    cloneDisk.Location = new Point(0, 0);
+                    panlControl.Panel2.Controls.Add(cloneDisk);
                     this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
                 }
             }
@@ -228,10 +228,10 @@ namespace DALNETOR
             // Cancel returns to the clone start step and drops the current disk details, because
             // the new step gets only the panel.
             panlControl.Panel2.Controls.Clear();           
-            UserControlClone RestoreDrivers = new UserControlClone(panlControl);
-            RestoreDrivers.Dock = DockStyle.Fill;
-            RestoreDrivers.Location = new Point(0, 0);
-            panlControl.Panel2.Controls.Add(RestoreDrivers);       
+            UserControlClone quickStart = new UserControlClone(panlControl);
+            quickStart.Dock = DockStyle.Fill;
+            quickStart.Location = new Point(0, 0);
+            panlControl.Panel2.Controls.Add(quickStart);       
             this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 

@@ -422,11 +422,11 @@ namespace DALNETOR.ConsoleForms
         /// </summary>
         private void Btn_Next_MouseEnter(object sender, EventArgs e)
         {
-            Button btnNext = (sender as Button);
+            Button button = sender as Button;
             try
             {
-                Image old = btnNext.BackgroundImage;
-                btnNext.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
+                Image old = button.BackgroundImage;
+                button.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Hover.png");
                 if (old != null) old.Dispose();
             }
             catch (Exception ex)
@@ -437,11 +437,11 @@ namespace DALNETOR.ConsoleForms
 
         private void Btn_Next_MouseLeave(object sender, EventArgs e)
         {
-            Button btnNext = (sender as Button);
+            Button button = sender as Button;
             try
             {
-                Image old = btnNext.BackgroundImage;
-                btnNext.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
+                Image old = button.BackgroundImage;
+                button.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "Image\\imageMain\\ButtonBG_Normal.png");
                 if (old != null) old.Dispose();
             }
             catch (Exception ex)

@@ -52,8 +52,8 @@ namespace DALNETOR.UserControlFormNavigation
             }
             // Request 2 asks the embedded selector for the current source and target as an XML
             // string; the trial prompt above is only shown and does not stop this step.
-            string calcelProgress = axSelDisk1.DoRequest(2, "");
-            diskDetailResize diskDetailInfo = getDiskDetail(calcelProgress);
+            string selection = axSelDisk1.DoRequest(2, "");
+            diskDetailResize diskDetailInfo = getDiskDetail(selection);
             if (diskDetailInfo == null)
             {
                 return;
@@ -235,10 +235,10 @@ namespace DALNETOR.UserControlFormNavigation
         private void Btn_Previous_Click(object sender, EventArgs e)
         {
             this.panlControl.Panel2.Controls.Clear();
-            UserControlClone userControlDeployTable = new UserControlClone(panlControl);
-            userControlDeployTable.Dock = DockStyle.Fill;
-            userControlDeployTable.Location = new Point(0, 0);
-            this.panlControl.Panel2.Controls.Add(userControlDeployTable);
+            UserControlClone quickStart = new UserControlClone(panlControl);
+            quickStart.Dock = DockStyle.Fill;
+            quickStart.Location = new Point(0, 0);
+            this.panlControl.Panel2.Controls.Add(quickStart);
             this.panlControl.BeginInvoke(new MethodInvoker(this.Dispose));
             
         }
@@ -266,10 +266,8 @@ namespace DALNETOR.UserControlFormNavigation
             }
             catch (Exception)
             {
-                int type = 1;
-                Program.WriteLog(type, "Image lost:lost file " + Program.GetCurrentCodeFileName() + " lost line " + Program.GetCurrentCodeLineNumber());
+                Program.WriteLog(1, "Image lost:lost file " + Program.GetCurrentCodeFileName() + " lost line " + Program.GetCurrentCodeLineNumber());
             }
-            return;
         }
 
         /// <summary>
@@ -287,10 +285,8 @@ namespace DALNETOR.UserControlFormNavigation
             }
             catch (Exception)
             {
-                int type = 1;
-                Program.WriteLog(type, "Image lost:lost file " + Program.GetCurrentCodeFileName() + " lost line " + Program.GetCurrentCodeLineNumber());
+                Program.WriteLog(1, "Image lost:lost file " + Program.GetCurrentCodeFileName() + " lost line " + Program.GetCurrentCodeLineNumber());
             }
-            return;
         }
 
     }

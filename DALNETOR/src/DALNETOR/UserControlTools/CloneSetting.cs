@@ -327,11 +327,11 @@ namespace DALNETOR.UserControlTools
         {
             try
             {
-                if (int.Parse(textBox1.Text.ToString()) > 10)
+                if (int.Parse(textBox1.Text) > 10)
                 {
                     textBox1.Text = "10";
                 }
-                if (int.Parse(textBox1.Text.ToString()) <= 0)
+                if (int.Parse(textBox1.Text) <= 0)
                 {
                     textBox1.Text = "2";
                 }

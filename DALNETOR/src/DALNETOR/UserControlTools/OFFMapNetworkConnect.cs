@@ -214,7 +214,7 @@ namespace DALNETOR.UserControlTools
             XmlDocument document = new XmlDocument();
             document.LoadXml(str);
             XmlNode documentElement = document.DocumentElement;
-            string[] strArray = documentElement.SelectSingleNode("letter").InnerText.ToString().Split(new char[] { ';' });
+            string[] strArray = documentElement.SelectSingleNode("letter").InnerText.Split(new char[] { ';' });
             // Sorting is set before items are added, so they are inserted in descending order.
             // Item 0, selected below, is then the highest letter.
             this.listView1.Sorting = SortOrder.Descending;
@@ -223,10 +223,9 @@ namespace DALNETOR.UserControlTools
             // "F:".
             for (int i = 0; i < (strArray.Length - 1); i++)
             {
-                ListViewItem value = new ListViewItem(strArray[i] + ":", 0);
-                value.SubItems.Add(strArray[i] + ":");
-                ListViewItem[] items = new ListViewItem[] { value };
-                this.listView1.Items.AddRange(items);
+                ListViewItem item = new ListViewItem(strArray[i] + ":", 0);
+                item.SubItems.Add(strArray[i] + ":");
+                this.listView1.Items.AddRange(new ListViewItem[] { item });
             }
             if (this.listView1.Items.Count > 0)
             {
@@ -253,24 +252,24 @@ namespace DALNETOR.UserControlTools
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            string s = "";
+            string drive = "";
             // MultiSelect is off, so at most one item matches. An empty result means nothing is
             // selected.
             for (int i = 0; i < this.listView1.Items.Count; i++)
             {
                 if (this.listView1.Items[i].Selected)
                 {
-                    s = this.listView1.Items[i].SubItems[0].Text;
+                    drive = this.listView1.Items[i].SubItems[0].Text;
                 }
             }
-            if (s == "")
+            if (drive == "")
             {
                 MessageBox.Show(ReadXmlSource.ReadNodeString(1, "OffNetMapWorkDrive_Title_OFF"), Main.porjTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
                 // Only the first character is sent, so "E:" becomes the drive "E".
-                string str = LoadMain.efbComOcx.DoRequest(21u, "<xml><drive>" + s.Substring(0, 1) + "</drive></xml>");
+                string str = LoadMain.efbComOcx.DoRequest(21u, "<xml><drive>" + drive.Substring(0, 1) + "</drive></xml>");
                 XmlDocument document = new XmlDocument();
                 document.LoadXml(str);
                 XmlNode documentElement = document.DocumentElement;
@@ -299,9 +298,9 @@ namespace DALNETOR.UserControlTools
                 // screen cursor position keeps the grabbed point under the cursor. For example, a
                 // click at (100,10) with panel2 at (0,0) gives (-100,-10), so a cursor at
                 // (500,300) moves the form to (400,290).
-                int num = -e.X - this.panel2.Left;
-                int num2 = -e.Y - this.panel2.Top;
-                LoadMain.mouseOffset = new Point(num, num2);
+                int xOffset = -e.X - this.panel2.Left;
+                int yOffset = -e.Y - this.panel2.Top;
+                LoadMain.mouseOffset = new Point(xOffset, yOffset);
                 LoadMain.isMouseDown = true;
             }
         }
