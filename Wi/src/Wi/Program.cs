@@ -74,14 +74,13 @@ namespace Wi
         /// </summary>
         public static string ReadINIResource(string section, string key, int tag, string def)
         {
-            int num;
             if (tag == 1)
             {
                 section = Convert.ToInt32(section, 16).ToString();
             }
             m_profileInfo.Remove(0, m_profileInfo.Length);
 
-            num = GetPrivateProfileString(section, key, def, Program.m_profileInfo, 2048, Program.m_DMexePath + "reg\\VFsCheck.ini");
+            GetPrivateProfileString(section, key, def, Program.m_profileInfo, 2048, Program.m_DMexePath + "reg\\VFsCheck.ini");
 
             // An empty result returns def, even when the key exists with an empty value.
             if (m_profileInfo.Length != 0)
@@ -92,8 +91,7 @@ namespace Wi
 
         public static void DebugMsg(string msg, string file, int line)
         {
-            string strMsg = "Robin-->" + msg + ", file=" + file + ", line=" + line;
-            OutputDebugString(strMsg);
+            OutputDebugString("Robin-->" + msg + ", file=" + file + ", line=" + line);
         }
         /// <summary>
         /// Reads Setting.ini next to the executable, with defaults for missing keys. The language

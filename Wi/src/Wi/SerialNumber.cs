@@ -33,7 +33,7 @@ namespace Wi
             else
                 this.Text = Program.ReadINIResource(Program.registerInfo.ProductLanguage.ToString(), "TITLE_SERVER", 1, "");
 
-            lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
+            lbl_CloseImage.BackgroundImage = new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
 
             // Any failure here is swallowed, so the labels and buttons not yet set keep their
             // designer English text.
@@ -69,14 +69,14 @@ namespace Wi
             // Each hover creates a new Bitmap from disk. MouseMove does the same, and MouseLeave
             // restores the normal image.
             System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
-            lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            lbl_CloseImage.BackgroundImage = new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
             if (old != null) old.Dispose();
         }
 
         private void lbl_CloseImage_MouseLeave(object sender, EventArgs e)
         {
             System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
-            lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
+            lbl_CloseImage.BackgroundImage = new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose.png");
             if (old != null) old.Dispose();
         }
 
@@ -136,7 +136,7 @@ namespace Wi
         private void lbl_CloseImage_MouseMove(object sender, MouseEventArgs e)
         {
             System.Drawing.Image old = lbl_CloseImage.BackgroundImage;
-            lbl_CloseImage.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
+            lbl_CloseImage.BackgroundImage = new System.Drawing.Bitmap(Program.m_DMexePath + "Image\\\\" + "tsclose_2.png");
             if (old != null) old.Dispose();
         }
 
