@@ -113,7 +113,7 @@ namespace DALNETOR
                 {
                     // The cmd 62 reply, handled in axEFBCOM1_EfbComEvent, sets LoadFalg to 5 and
                     // starts timer1.
-                    LoadMain.efbComOcx.DoDispatch(0x3e, "<EFB><cmd>62</cmd></EFB>");
+                    LoadMain.efbComOcx.DoDispatch(62, "<EFB><cmd>62</cmd></EFB>");
                     this.BackgroundImage = System.Drawing.Image.FromFile(Program.m_DMexePath + "resource\\" + Program.registerInfo.ProductLanguage + "\\Image\\logo_PE.bmp");
                     this.Text = ReadXmlSource.ReadNodeString(4, "ABOUT_PRODUCT_NAME_PE");
                 }
