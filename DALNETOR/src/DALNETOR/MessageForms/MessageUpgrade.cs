@@ -31,15 +31,15 @@ namespace DALNETOR.MessageForms
         /// <summary>
         /// 赋值列表
         /// </summary>
-        /// <param name="textString">需传递的参数</param>
-        public MessageUpgrade(ArrayList textString)
+        /// <param name="arr">需传递的参数</param>
+        public MessageUpgrade(ArrayList arr)
         {
             InitializeComponent();
             this.Text = Main.porjTitle;
             this.Icon = Main.mainUI.Icon;
-            list = textString;
+            list = arr;
         }
-        private void MessageLink_Load(object sender, EventArgs e)
+        private void MessageUpgrade_Load(object sender, EventArgs e)
         {
             btn_BuyNow.Text = ReadXmlSource.ReadNodeString(1, "Btn_BuyNow");
             btn_Continue.Text = ReadXmlSource.ReadNodeString(1, "Btn_Continue");
@@ -92,7 +92,7 @@ namespace DALNETOR.MessageForms
             }
         }
 
-        private void btn_Ok_Click(object sender, EventArgs e)
+        private void btn_BuyNow_Click(object sender, EventArgs e)
         {
             try
             {
@@ -108,7 +108,7 @@ namespace DALNETOR.MessageForms
             this.DialogResult = DialogResult.OK;
         }
 
-        private void btn_Cancel_Click(object sender, EventArgs e)
+        private void btn_Continue_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
@@ -166,7 +166,7 @@ namespace DALNETOR.MessageForms
             this.btn_BuyNow.Size = new System.Drawing.Size(75, 24);
             this.btn_BuyNow.TabIndex = 1;
             this.btn_BuyNow.UseVisualStyleBackColor = true;
-            this.btn_BuyNow.Click += new System.EventHandler(this.btn_Ok_Click);
+            this.btn_BuyNow.Click += new System.EventHandler(this.btn_BuyNow_Click);
             this.btn_BuyNow.MouseEnter += new System.EventHandler(this.Btn_Next_MouseEnter);
             this.btn_BuyNow.MouseLeave += new System.EventHandler(this.Btn_Next_MouseLeave);
             // 
@@ -183,7 +183,7 @@ namespace DALNETOR.MessageForms
             this.btn_Continue.Size = new System.Drawing.Size(75, 24);
             this.btn_Continue.TabIndex = 3;
             this.btn_Continue.UseVisualStyleBackColor = true;
-            this.btn_Continue.Click += new System.EventHandler(this.btn_Cancel_Click);
+            this.btn_Continue.Click += new System.EventHandler(this.btn_Continue_Click);
             this.btn_Continue.MouseEnter += new System.EventHandler(this.Btn_Next_MouseEnter);
             this.btn_Continue.MouseLeave += new System.EventHandler(this.Btn_Next_MouseLeave);
             // 
@@ -224,7 +224,7 @@ namespace DALNETOR.MessageForms
             this.MinimizeBox = false;
             this.Name = "MessageUpgrade";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.MessageLink_Load);
+            this.Load += new System.EventHandler(this.MessageUpgrade_Load);
             this.ResumeLayout(false);
 
         }

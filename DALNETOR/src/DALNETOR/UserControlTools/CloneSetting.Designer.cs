@@ -346,7 +346,7 @@ namespace DALNETOR.UserControlTools
             this.Name = "CloneSetting";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.MapNetworkDrive_Load);
+            this.Load += new System.EventHandler(this.CloneSetting_Load);
             this.panel1.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();

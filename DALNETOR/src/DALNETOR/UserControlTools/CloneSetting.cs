@@ -13,8 +13,8 @@ namespace DALNETOR.UserControlTools
             InitializeComponent();
         }
 
-        #region MapNetworkDrive_Load
-        private void MapNetworkDrive_Load(object sender, EventArgs e)
+        #region CloneSetting_Load
+        private void CloneSetting_Load(object sender, EventArgs e)
             {
             
            

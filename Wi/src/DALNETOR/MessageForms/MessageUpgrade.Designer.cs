@@ -50,7 +50,7 @@ namespace DALNETOR.MessageForms
             this.btn_BuyNow.Size = new System.Drawing.Size(125, 24);
             this.btn_BuyNow.TabIndex = 1;
             this.btn_BuyNow.UseVisualStyleBackColor = true;
-            this.btn_BuyNow.Click += new System.EventHandler(this.btn_Ok_Click);
+            this.btn_BuyNow.Click += new System.EventHandler(this.btn_BuyNow_Click);
             this.btn_BuyNow.MouseEnter += new System.EventHandler(this.Btn_Next_MouseEnter);
             this.btn_BuyNow.MouseLeave += new System.EventHandler(this.Btn_Next_MouseLeave);
             // 
@@ -67,7 +67,7 @@ namespace DALNETOR.MessageForms
             this.btn_Continue.Size = new System.Drawing.Size(75, 24);
             this.btn_Continue.TabIndex = 3;
             this.btn_Continue.UseVisualStyleBackColor = true;
-            this.btn_Continue.Click += new System.EventHandler(this.btn_Cancel_Click);
+            this.btn_Continue.Click += new System.EventHandler(this.btn_Continue_Click);
             this.btn_Continue.MouseEnter += new System.EventHandler(this.Btn_Next_MouseEnter);
             this.btn_Continue.MouseLeave += new System.EventHandler(this.Btn_Next_MouseLeave);
             // 
@@ -157,7 +157,7 @@ namespace DALNETOR.MessageForms
             this.MinimizeBox = false;
             this.Name = "MessageUpgrade";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Load += new System.EventHandler(this.MessageLink_Load);
+            this.Load += new System.EventHandler(this.MessageUpgrade_Load);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.ResumeLayout(false);

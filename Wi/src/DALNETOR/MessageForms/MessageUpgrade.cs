@@ -27,10 +27,10 @@ namespace DALNETOR.MessageForms
                 this.Text = Wi.Program.ReadINIResource(Wi.Program.registerInfo.ProductLanguage.ToString(), "TITLE_SERVER", 1, "");
             }
         }
-        public MessageUpgrade(ArrayList textString)
+        public MessageUpgrade(ArrayList arr)
         {
             InitializeComponent();
-            list = textString;
+            list = arr;
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace DALNETOR.MessageForms
         /// English strings before the form is first shown. Every text is looked up in the section
         /// named by the hex language code, for example "409".
         /// </summary>
-        private void MessageLink_Load(object sender, EventArgs e)
+        private void MessageUpgrade_Load(object sender, EventArgs e)
         {
             lbl_CloseImage.BackgroundImage = new Bitmap(Wi.Program.m_DMexePath + "Image\\\\tsclose.png");
 
@@ -47,7 +47,7 @@ namespace DALNETOR.MessageForms
             lbl_1.Text = Wi.Program.ReadINIResource(Wi.Program.registerInfo.ProductLanguage.ToString(), "Clone_Finish_Pop", 1, "");
 
             // A ProductID of "0" selects the workstation wording, and any other value selects the
-            // server wording. The constructor and btn_Ok_Click branch the same way.
+            // server wording. The constructor and btn_BuyNow_Click branch the same way.
             if (Wi.Program.registerInfo.ProductID == "0")
             {
                 lbl_2.Text = Wi.Program.ReadINIResource(Wi.Program.registerInfo.ProductLanguage.ToString(), "Clone_Finish_Pop_context", 1, "");
@@ -145,7 +145,7 @@ namespace DALNETOR.MessageForms
         /// Opens the purchase link for the current edition. Any failure to start the browser is
         /// swallowed, and the dialog still returns OK.
         /// </summary>
-        private void btn_Ok_Click(object sender, EventArgs e)
+        private void btn_BuyNow_Click(object sender, EventArgs e)
         {
             try
             {
@@ -165,7 +165,7 @@ namespace DALNETOR.MessageForms
             DialogResult = DialogResult.OK;
         }
 
-        private void btn_Cancel_Click(object sender, EventArgs e)
+        private void btn_Continue_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             this.Close();
